@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides this object's renderer once play starts.
+/// </summary>
+public class HideMe : MonoBehaviour 
+{
+	void Start () 
+	{
+		gameObject.renderer.enabled = false;
+	}
+}
