@@ -11,4 +11,5 @@ public enum GameState
 	gewonnenLite = 3,
 	verlohren = 4,
 	pause = 5,
+	mainmenu = 6,
 }

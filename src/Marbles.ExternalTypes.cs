@@ -92,19 +92,6 @@ public class btn_loadLevel : UnityEngine.MonoBehaviour
         }
     }
 }
-public enum GameState
-{
-    mainmenu,
-    playing,
-    pause,
-    gewonnen,
-    verlohren,
-    /// <summary>
-    /// gewonnenGame is set past the last full level, and gewonnenLite past the last lite level.
-    /// </summary>
-    gewonnenGame,
-    gewonnenLite
-}
 public class MyDFGui : UnityEngine.MonoBehaviour
 {
     public int MeineVariable;
