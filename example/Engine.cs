@@ -196,8 +196,11 @@ public static class Engine
 	{
 		Time.deltaTime = Step * Time.timeScale;
 		Time.time += Time.deltaTime;
-		GameObject joystick = GameObject.Find("MarbleJoystick");
-		if (joystick && (stick.x != 0f || stick.y != 0f)) joystick.GetComponent<EasyJoystick>().Move(stick);
+		if (stick.x != 0f || stick.y != 0f)
+		{
+			GameObject joystick = GameObject.Find("MarbleJoystick");
+			if (joystick) joystick.GetComponent<EasyJoystick>().Move(stick);
+		}
 		GameObject[] objects = GameObject.scene.ToArray();
 		foreach (GameObject g in objects) if (g && g.activeSelf && started.Add(g)) Send(g, "Start");
 		foreach (GameObject g in objects) if (g && g.activeSelf) Send(g, "Update");
