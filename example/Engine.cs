@@ -105,7 +105,6 @@ public static class Engine
 		{
 			GameObject stopper = Make("Stopper" + i);
 			stopper.tag = "Stopper" + i;
-			stopper.AddComponent<Rigidbody>();
 		}
 		MoveToTargetGegner enemy = Make("Gegner", 5, 1, 5).AddComponent<MoveToTargetGegner>();
 		enemy.target1 = Make("GegnerTarget1", 0, 1, 5).transform;

@@ -10,7 +10,7 @@ public class DeadBox : MonoBehaviour
 	{
 		// Unity names spawned instances with "(Clone)", so this name matches a HavyBall prefab
 		// instance.
-		if (Col.rigidbody.tag == "Player" && Col.rigidbody.name != "HavyBall(Clone)" ) 
+		if (Col.rigidbody != null && Col.rigidbody.tag == "Player" && Col.rigidbody.name != "HavyBall(Clone)" ) 
 		{
 			GameManager.GM.RespawnBall ();
 		}

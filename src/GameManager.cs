@@ -102,7 +102,8 @@ public class GameManager : MonoBehaviour
 	{
 		//! Wo ist die Kugel JETZT
 		GameObject CurrentBall = GameObject.FindGameObjectWithTag("Player");
-		// Needs a ball tagged Player to exist when called.
+		// No ball tagged Player while a respawn is under way: it spawns the BallArt just set.
+		if (CurrentBall == null) yield break;
 		Vector3 CurrentBallPosition = CurrentBall.transform.position;
 		
 		if (Change)
@@ -148,6 +149,8 @@ public class GameManager : MonoBehaviour
 		Instantiate(ExplosionPrefAb, CurrentBallPosition, Quaternion.identity);
 		
 		//! Kugel zerstören
+		// Untagged, so a second lethal trigger in the same step finds no ball to kill.
+		CurrentBall.tag = "Untagged";
 		Destroy(CurrentBall);
 		
 		//! Leben abziehen

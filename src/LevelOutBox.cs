@@ -7,7 +7,7 @@ public class LevelOutBox : MonoBehaviour
 {		
 	void OnTriggerEnter(Collider Col) 
 	{
-		if (Col.rigidbody.tag == "Player" ) 
+		if (Col.rigidbody != null && Col.rigidbody.tag == "Player" ) 
 		{
 			GameManager.GM.RespawnBall();
 		}

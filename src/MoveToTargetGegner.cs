@@ -33,7 +33,7 @@ public class MoveToTargetGegner : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other) 
 	{
-		if (other.rigidbody.tag == "Player") 
+		if (other.rigidbody != null && other.rigidbody.tag == "Player") 
 		{
 			GameManager.GM.AddHighScore (250); // Add Score bei ToDeath
 			MusicManager.MM.DestroyBallSound();

@@ -136,6 +136,7 @@ public class JobTests
 		Play("enter LevelOutBox");
 		Assert.Equal("3", Label("LabelLives"));
 		Assert.Equal("HavyBall(Clone)", Ball.name);
+		Assert.Equal("", Play("enter DeadBox Gegner", "enter LevelOutBox Gegner"));
 	}
 
 	[Fact]
