@@ -1,11 +1,3 @@
-public class SaveAndLoad : UnityEngine.MonoBehaviour
-{
-    void Start()
-    {
-        // Level 1 is always marked unlocked.
-        SaveMe.SaveBool("Level1Aktiv", true);
-    }
-}
 /// <summary>
 /// Level-select button: greys out locked levels and shows the saved stars.
 /// </summary>
@@ -90,14 +82,5 @@ public class btn_loadLevel : UnityEngine.MonoBehaviour
         {
             Star4.GetComponent<UISprite>().enabled = true;
         }
-    }
-}
-public class MyDFGui : UnityEngine.MonoBehaviour
-{
-    public int MeineVariable;
-
-    public void meineMetode()
-    {
-        UnityEngine.Debug.Log("hallo");
     }
 }

@@ -1,0 +1,9 @@
+public class MyDFGui : UnityEngine.MonoBehaviour
+{
+    public int MeineVariable;
+
+    public void meineMetode()
+    {
+        UnityEngine.Debug.Log("hallo");
+    }
+}

@@ -1,0 +1,8 @@
+public class SaveAndLoad : UnityEngine.MonoBehaviour
+{
+    void Start()
+    {
+        // Level 1 is always marked unlocked.
+        SaveMe.SaveBool("Level1Aktiv", true);
+    }
+}
