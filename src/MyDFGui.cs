@@ -1,9 +1,11 @@
-public class MyDFGui : UnityEngine.MonoBehaviour
+using UnityEngine;
+
+public class MyDFGui : MonoBehaviour
 {
     public int MeineVariable;
 
     public void meineMetode()
     {
-        UnityEngine.Debug.Log("hallo");
+        Debug.Log("hallo");
     }
 }

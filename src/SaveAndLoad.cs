@@ -1,4 +1,6 @@
-public class SaveAndLoad : UnityEngine.MonoBehaviour
+using UnityEngine;
+
+public class SaveAndLoad : MonoBehaviour
 {
     void Start()
     {

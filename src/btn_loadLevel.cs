@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Level-select button: greys out locked levels and shows the saved stars.
 /// </summary>
-public class btn_loadLevel : UnityEngine.MonoBehaviour
+public class btn_loadLevel : MonoBehaviour
 {
     public int level;
     
@@ -14,7 +16,7 @@ public class btn_loadLevel : UnityEngine.MonoBehaviour
 
     void OnClick()
     {
-        UnityEngine.Application.LoadLevel(level);
+        Application.LoadLevel(level);
     }
 
     void Start()
@@ -32,14 +34,14 @@ public class btn_loadLevel : UnityEngine.MonoBehaviour
 
         LevelWirdAktiviert = SaveMe.LoadBool(KeyAktiv);
 
-        UnityEngine.Debug.Log(LevelWirdAktiviert);
+        Debug.Log(LevelWirdAktiviert);
 
         // Level 1 is always clickable; other levels need "Level{n}Aktiv" saved by the teleporter.
         if (level != 1 && !LevelWirdAktiviert)
         {
             gameObject.collider.enabled = false;
             gameObject.GetComponent<UIButton>().enabled = false;
-            gameObject.GetComponent<UISprite>().color = new UnityEngine.Color(0.5f, 0.5f, 0.5f, 0.5f);
+            gameObject.GetComponent<UISprite>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         }
 
         S1 = SaveMe.LoadInt(KeyStar1);
@@ -48,11 +50,11 @@ public class btn_loadLevel : UnityEngine.MonoBehaviour
         S4 = SaveMe.LoadInt(KeyStar4);
 
         // Child order is fixed: 0 is the label and 1 to 4 are the star sprites.
-        UnityEngine.Transform LevelLabel = gameObject.transform.GetChild(0);
-        UnityEngine.Transform Star1 = gameObject.transform.GetChild(1);
-        UnityEngine.Transform Star2 = gameObject.transform.GetChild(2);
-        UnityEngine.Transform Star3 = gameObject.transform.GetChild(3);
-        UnityEngine.Transform Star4 = gameObject.transform.GetChild(4);
+        Transform LevelLabel = gameObject.transform.GetChild(0);
+        Transform Star1 = gameObject.transform.GetChild(1);
+        Transform Star2 = gameObject.transform.GetChild(2);
+        Transform Star3 = gameObject.transform.GetChild(3);
+        Transform Star4 = gameObject.transform.GetChild(4);
 
         LevelLabel.GetComponent<UILabel>().text = level.ToString();
 
