@@ -24,10 +24,10 @@ public class MoveToTargetGegner : MonoBehaviour
 		// The Lerp fraction is divided by the distance so the enemy moves a fixed speed*deltaTime
 		// per frame. For example, at distance 10, speed 1 and dt 0.02, t is 0.002 and the step is
 		// 0.02 units.
-		float step = Vector3.Distance (transform.position, CurrentTarget.position);
-		if (step > 0f) 
+		float distance = Vector3.Distance (transform.position, CurrentTarget.position);
+		if (distance > 0f) 
 		{
-			transform.position = Vector3.Lerp (transform.position, CurrentTarget.position, Time.deltaTime * speed / step);
+			transform.position = Vector3.Lerp (transform.position, CurrentTarget.position, Time.deltaTime * speed / distance);
 		}
 	}
 	

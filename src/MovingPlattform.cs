@@ -19,12 +19,12 @@ public class MovingPlattform : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		float step = Vector3.Distance (transform.position, CurrentTarget.position);
-		if (step > 0f) 
+		float distance = Vector3.Distance (transform.position, CurrentTarget.position);
+		if (distance > 0f) 
 		{
 			// Dividing by the distance gives a constant speed*deltaTime step per frame; the Lerp
 			// clamps at the target once t passes 1.
-			transform.position = Vector3.Lerp (transform.position, CurrentTarget.position, Time.deltaTime * speed / step);
+			transform.position = Vector3.Lerp (transform.position, CurrentTarget.position, Time.deltaTime * speed / distance);
 		}
 	}
 	
