@@ -27,12 +27,9 @@ public AudioClip JumpSound;
 	public void aktiviereChangeButton(){
 		LiteVersion= GameManager.GM.LiteVersion;
 		if(LiteVersion==false){
-			int ba=0;
-
 			HavyBall=SaveMe.LoadInt("SavedHavyBall");
 			SpeedBall=SaveMe.LoadInt("SavedSpeedBall");
-			ba=HavyBall+SpeedBall;
-			if(ba==0){
+			if(HavyBall+SpeedBall==0){
 				GameObject.Find("Change").SetActive(false);
 			}
 		
@@ -60,9 +57,7 @@ public AudioClip JumpSound;
 		
 		
 		if (Input.GetButtonDown ("Fire3")) {
-			int ar = GameManager.GM.BallArt;
-			ar++;
-			ChangeBall (ar);
+			ChangeBall (GameManager.GM.BallArt + 1);
 			
 		
 		}
@@ -72,11 +67,9 @@ public AudioClip JumpSound;
 	/// SpeedBall unlocked, 2 falls through to 3.
 	/// </summary>
 	void ChangeBall(int nextBall){
-		int ba=0;
 		HavyBall=SaveMe.LoadInt("SavedHavyBall");
 		SpeedBall=SaveMe.LoadInt("SavedSpeedBall");
-		ba=HavyBall+SpeedBall;
-		if(ba!=0){
+		if(HavyBall+SpeedBall!=0){
 
 
 			// Any value of 4 or more wraps to the standard ball.
@@ -136,9 +129,7 @@ public AudioClip JumpSound;
 			Jump ();
 		}
 		if (buttonName == "Change") {
-			int ar = GameManager.GM.BallArt;
-			ar++;
-			ChangeBall (ar);
+			ChangeBall (GameManager.GM.BallArt + 1);
 			
 		}		
 	} //END On_ButtonDown
